@@ -28,16 +28,16 @@ public class GroundGeneratorController : MonoBehaviour
         int right = Random.Range(0, 4);
         int left = Random.Range(0, 4);
 
-        if (right == 0)
+        if (left == 0)
         {
             // Pieces spawn where the prefab itself is placed.
             Instantiate(leftGround1);
         }
-        else if(right == 1)
+        else if(left == 1)
         {
             Instantiate(leftGround2);
         }
-        else if(right == 2)
+        else if(left == 2)
         {
             Instantiate(leftGround3);
         }
@@ -46,15 +46,15 @@ public class GroundGeneratorController : MonoBehaviour
             Instantiate(leftGround4);
         }
 
-        if(left == 0)
+        if(right == 0)
         {
             Instantiate(rightGround1);
         }
-        else if(left == 1)
+        else if(right == 1)
         {
             Instantiate(rightGround2);
         }
-        else if(left == 2)
+        else if(right == 2)
         {
             Instantiate(rightGround3);
         }
